@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 
+public delegate void dogBallCollisionDelegate(string name);
+
 public class Dog : MonoBehaviour {
 	
 	/// <summary>

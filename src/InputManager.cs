@@ -1,5 +1,7 @@
 using UnityEngine;
 
+public delegate void inputDelegate(InputManager.inputTypes inputType);
+
 public class InputManager : MonoBehaviour {
 
     public enum inputTypes

@@ -118,9 +118,9 @@ public class Sofa : MonoBehaviour
 
 		if(_attackAnimationPlaying)
 		{
-			// The check always looks at the "Normal" attack clip, whatever the current damage
-			// state is.
-			if(_animationsDictionary["SofaNormalAttack(Clone)"].spriteAnimator.isPlaying("SofaNormalAttack") == false)
+			// The check looks at the attack clip of the current damage state.
+			string attackClipName = "Sofa" + _sofaStates[_currentSofaStatesIndex] + Actions.Attack;
+			if(_animationsDictionary[attackClipName + "(Clone)"].spriteAnimator.isPlaying(attackClipName) == false)
 			{
 				returnToIdleAnimation();
 				_attackAnimationPlaying = false;
