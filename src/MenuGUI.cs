@@ -17,10 +17,12 @@ public class MenuGUI : MonoBehaviour {
 	
 	void Awake ()
 	{
-		_dogButtons = new GUIElementProperties[]{ createDogButton(BUTTON_BASIC_NORMAL_TEXTURE_PATH, BUTTON_BASIC_HOVER_TEXTURE_PATH, 0),
-		                                          createDogButton(BUTTON_GALGO_NORMAL_TEXTURE_PATH, BUTTON_GALGO_HOVER_TEXTURE_PATH, 1),
-		                                          createDogButton(BUTTON_HOUND_NORMAL_TEXTURE_PATH, BUTTON_HOUND_HOVER_TEXTURE_PATH, 2),
-		                                          createDogButton(BUTTON_PINCHER_NORMAL_TEXTURE_PATH, BUTTON_PINCHER_HOVER_TEXTURE_PATH, 3)};
+		_dogButtons = new GUIElementProperties[]{
+			createDogButton(BUTTON_BASIC_NORMAL_TEXTURE_PATH, BUTTON_BASIC_HOVER_TEXTURE_PATH, 0),
+			createDogButton(BUTTON_GALGO_NORMAL_TEXTURE_PATH, BUTTON_GALGO_HOVER_TEXTURE_PATH, 1),
+			createDogButton(BUTTON_HOUND_NORMAL_TEXTURE_PATH, BUTTON_HOUND_HOVER_TEXTURE_PATH, 2),
+			createDogButton(BUTTON_PINCHER_NORMAL_TEXTURE_PATH, BUTTON_PINCHER_HOVER_TEXTURE_PATH, 3)
+		};
 		
 		_gameController = GameController.getInstance();
 	}

@@ -7,6 +7,8 @@ public class MatchTests
 	public void eachPlayersKeysMoveTheirSofaWithinItsRange()
 	{
 		Game.startMatch(Dog.dogTypes.BASIC);
+		// The dog stays where it is, so that no landing starts the round again.
+		Game.dog.rigidbody.isKinematic = true;
 
 		Game.run("hold D 0.2");
 		Assert.Equal(-3.6f, Game.find("PLAYER_ONE").transform.position.x, 3);
