@@ -162,8 +162,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Only roots move and turn in this game, so position and rotation are the local values; the
-	/// children only follow their parent in name.
+	/// Only roots move and turn in this game, so position and rotation are the local values: a
+	/// child's place is not worked out from its parent's.
 	/// </summary>
 	public sealed class Transform : Component
 	{
