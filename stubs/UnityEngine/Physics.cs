@@ -101,7 +101,6 @@ namespace UnityEngine
 			}
 
 			Player.sendAll(sphere.gameObject, "OnCollisionEnter", new Collision(box.gameObject));
-			Player.sendAll(box.gameObject, "OnCollisionEnter", new Collision(sphere.gameObject));
 		}
 	}
 
