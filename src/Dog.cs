@@ -124,7 +124,7 @@ public class Dog : MonoBehaviour {
 		distance += height / Mathf.Tan(angleRad);
 	
 	    float velocity = Mathf.Sqrt(distance * Physics.gravity.magnitude / Mathf.Sin(2*angleRad));
-	    return (velocity + (float) currentSpeed) * dir.normalized;
+	    return (velocity + currentSpeed) * dir.normalized;
 	}
 	
 	void OnCollisionEnter(Collision col)

@@ -31,12 +31,12 @@ public class Galgo : SpecialDog {
 		{
 			case Sofa.PlayerId.PLAYER_ONE :
 				_rotationAngle = Random.Range(30f, 60f);
-				transform.localRotation = Quaternion.Euler ( new Vector3(0, 0, _rotationAngle) );;
+				transform.localRotation = Quaternion.Euler ( new Vector3(0, 0, _rotationAngle) );
 				break;
 			
 			case Sofa.PlayerId.PLAYER_TWO :
 				 _rotationAngle = -Random.Range(30f, 60f);
-				transform.localRotation = Quaternion.Euler ( new Vector3(0, 0, _rotationAngle) );;
+				transform.localRotation = Quaternion.Euler ( new Vector3(0, 0, _rotationAngle) );
 				break;
 		}
 		

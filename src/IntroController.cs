@@ -22,7 +22,7 @@ public class IntroController : MonoBehaviour {
         
         // Assumes _video's material holds a MovieTexture and this object has an AudioSource;
         // otherwise the cast or audio access throws here.
-        audio.clip = (((MovieTexture)_video.renderer.material.mainTexture)).audioClip;
+        audio.clip = ((MovieTexture)_video.renderer.material.mainTexture).audioClip;
         audio.Play();
 
         ((MovieTexture)_video.renderer.material.mainTexture).Play();   
