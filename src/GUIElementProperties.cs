@@ -52,15 +52,11 @@ public class GUIElementProperties
 
 	public void setHoverTexture(string texturePath)
 	{
-		Texture2D tempTexture = Resources.Load(texturePath) as Texture2D;
-		
-		_elementStyle.hover.background = tempTexture;
+		_elementStyle.hover.background = Resources.Load(texturePath) as Texture2D;
 	}
 
 	public void setActiveTexture(string texturePath)
 	{
-		Texture2D tempTexture = Resources.Load(texturePath) as Texture2D;
-		
-		_elementStyle.active.background = tempTexture;
+		_elementStyle.active.background = Resources.Load(texturePath) as Texture2D;
 	}
 }

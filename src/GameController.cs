@@ -43,10 +43,8 @@ public class GameController {
 
     private void setLevelBackground ()
     {
-        // Random.Range with int bounds excludes the max, so this yields 0, 1 or 2, matching the
-        // three entries; adding a background means raising the 3 as well.
-        int _randomBackground = Random.Range(0, 3);
-        _background = _backgroundsArray[_randomBackground];
+        // Random.Range with int bounds excludes the max, so any entry of the array may be picked.
+        _background = _backgroundsArray[Random.Range(0, _backgroundsArray.Length)];
     }
 
     public Dog.dogTypes selectedDogType
