@@ -157,7 +157,7 @@ public class Dog : MonoBehaviour {
 			increaseSpeed();
 		}
 		
-		if(col.gameObject.name == "Floor")
+		if(col.gameObject.name == Level.FLOOR_NAME)
 		{
 			stopDogBall();
 		}

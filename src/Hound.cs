@@ -25,7 +25,7 @@ public class Hound : SpecialDog {
 		
 		yield return new WaitForSeconds(0.1f);
 		
-        transform.localRotation = Quaternion.Euler (new Vector3(0, 0, 0));
+        transform.localRotation = Quaternion.Euler (Vector3.zero);
 		
 		_currentState = dogStates.POWER;
 		executeCurrentAnimation();

@@ -315,8 +315,8 @@ public class Level : MonoBehaviour
 					state1.transform.parent = dogBallGameObject.transform;
 					state2.transform.parent = dogBallGameObject.transform;
 
-					state1.transform.localPosition = new Vector3(0f, 0f, 0f);
-					state2.transform.localPosition = new Vector3(0f, 0f, 0f);
+					state1.transform.localPosition = Vector3.zero;
+					state2.transform.localPosition = Vector3.zero;
 
 					_dogBall.addElementsToDictionary(Dog.dogStates.STATE1.ToString(), state1SpriteResolver);
 					_dogBall.addElementsToDictionary(Dog.dogStates.STATE2.ToString(), state2SpriteResolver);
@@ -344,9 +344,9 @@ public class Level : MonoBehaviour
 					state2.transform.parent = dogBallGameObject.transform;
 					power.transform.parent = dogBallGameObject.transform;
 
-					state1.transform.localPosition = new Vector3(0f, 0f, 0f);
-					state2.transform.localPosition = new Vector3(0f, 0f, 0f);
-					power.transform.localPosition = new Vector3(0f, 0f, 0f);
+					state1.transform.localPosition = Vector3.zero;
+					state2.transform.localPosition = Vector3.zero;
+					power.transform.localPosition = Vector3.zero;
 
 					_dogBall.addElementsToDictionary(Dog.dogStates.STATE1.ToString(), state1SpriteResolver);
 					_dogBall.addElementsToDictionary(Dog.dogStates.STATE2.ToString(), state2SpriteResolver);
@@ -375,9 +375,9 @@ public class Level : MonoBehaviour
 					state2.transform.parent = dogBallGameObject.transform;
 					power.transform.parent = dogBallGameObject.transform;
 
-					state1.transform.localPosition = new Vector3(0f, 0f, 0f);
-					state2.transform.localPosition = new Vector3(0f, 0f, 0f);
-					power.transform.localPosition = new Vector3(0f, 0f, 0f);
+					state1.transform.localPosition = Vector3.zero;
+					state2.transform.localPosition = Vector3.zero;
+					power.transform.localPosition = Vector3.zero;
 
 					_dogBall.addElementsToDictionary(Dog.dogStates.STATE1.ToString(), state1SpriteResolver);
 					_dogBall.addElementsToDictionary(Dog.dogStates.STATE2.ToString(), state2SpriteResolver);
@@ -402,8 +402,8 @@ public class Level : MonoBehaviour
 					state1.transform.parent = dogBallGameObject.transform;
 					state2.transform.parent = dogBallGameObject.transform;
 
-					state1.transform.localPosition = new Vector3(0f, 0f, 0f);
-					state2.transform.localPosition = new Vector3(0f, 0f, 0f);
+					state1.transform.localPosition = Vector3.zero;
+					state2.transform.localPosition = Vector3.zero;
 
 					_dogBall.addElementsToDictionary(Dog.dogStates.STATE1.ToString(), state1SpriteResolver);
 					_dogBall.addElementsToDictionary(Dog.dogStates.STATE2.ToString(), state2SpriteResolver);
