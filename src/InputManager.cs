@@ -20,7 +20,7 @@ public class InputManager : MonoBehaviour {
      */
     public static InputManager getInputInstance(Sofa player, Sofa.PlayerId playerId)  
     {
-        InputManager _inputManager = null;
+        InputManager inputManager = null;
 
         switch (Application.platform)
         {
@@ -32,12 +32,12 @@ public class InputManager : MonoBehaviour {
             case RuntimePlatform.WindowsWebPlayer:
                 // Adds the component to the player's object, so calling this twice attaches two
                 // listeners.
-                _inputManager = player.gameObject.AddComponent<InputKeyBoard>();
-                _inputManager.init(playerId);
+                inputManager = player.gameObject.AddComponent<InputKeyBoard>();
+                inputManager.init(playerId);
                 break;
 
         }
-        return _inputManager;  
+        return inputManager;  
     }
 
     void Update()

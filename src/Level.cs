@@ -46,7 +46,7 @@ public class Level : MonoBehaviour
 	private const string SOFA_DEAD_1_IDLE_PREFAB_PATH = "Prefabs/Sofa/SofaDead1Idle";
 	private const string SOFA_DEAD_2_ATTACK_PREFAB_PATH = "Prefabs/Sofa/SofaDead2Attack";
 	private const string SOFA_DEAD_2_IDLE_PREFAB_PATH = "Prefabs/Sofa/SofaDead2Idle";
-	private const string SOFA_DEAD_FINAL = "Prefabs/Sofa/SofaDeadFinal";
+	private const string SOFA_DEAD_FINAL_PREFAB_PATH = "Prefabs/Sofa/SofaDeadFinal";
 	
 	private void Start()
 	{
@@ -129,7 +129,7 @@ public class Level : MonoBehaviour
 			GameObject playerOneSofaDead2Attack = Instantiate(Resources.Load(SOFA_DEAD_2_ATTACK_PREFAB_PATH) as GameObject) as GameObject;
 			GameObject playerOneSofaDead2Idle = Instantiate(Resources.Load(SOFA_DEAD_2_IDLE_PREFAB_PATH) as GameObject) as GameObject;
 
-			GameObject playerOneSofaDeadFinal = Instantiate(Resources.Load(SOFA_DEAD_FINAL) as GameObject) as GameObject;
+			GameObject playerOneSofaDeadFinal = Instantiate(Resources.Load(SOFA_DEAD_FINAL_PREFAB_PATH) as GameObject) as GameObject;
 
 			// SmoothMoves sprites are scaled by 0.01 on x and y, so that artwork measured in
 			// pixels fits world units (100 px becomes 1 unit).
@@ -202,7 +202,7 @@ public class Level : MonoBehaviour
 			GameObject playerTwoSofaDead2Attack = Instantiate(Resources.Load(SOFA_DEAD_2_ATTACK_PREFAB_PATH) as GameObject) as GameObject;
 			GameObject playerTwoSofaDead2Idle = Instantiate(Resources.Load(SOFA_DEAD_2_IDLE_PREFAB_PATH) as GameObject) as GameObject;
 
-			GameObject playerTwoSofaDeadFinal = Instantiate(Resources.Load(SOFA_DEAD_FINAL) as GameObject) as GameObject;
+			GameObject playerTwoSofaDeadFinal = Instantiate(Resources.Load(SOFA_DEAD_FINAL_PREFAB_PATH) as GameObject) as GameObject;
 
 			playerTwoSofaNormalAttack.transform.localScale = new Vector3(.01f,.01f,1f);
 			playerTwoSofaNormalIdle.transform.localScale = new Vector3(.01f,.01f,1f);
